@@ -1,0 +1,32 @@
+using PopFormDemo.PopDataWs;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace PopFormDemo.CusControl
+{
+    public static class CommonUtility
+    {
+        public static void BindDataGrid(this ObservableCollection<PopDataWs.PopFormClass> list, DataGrid dgPop)
+        {
+            if (list.Count > 0)
+            {
+                // Each web-service record is copied into a new PopFormClass carrying only ID and
+                // NAME. The query is lazy, so the copy runs when the grid reads ItemsSource.
+                IEnumerable<PopFormClass> collection = list.Select<PopDataWs.PopFormClass, PopFormClass>(p => new PopFormClass { ID = p.ID, NAME = p.NAME });
+                dgPop.ItemsSource = collection;
+            }
+            else
+            {
+                // Clearing the source keeps an earlier search's rows from staying visible when
+                // nothing comes back.
+                dgPop.ItemsSource = null;
+                MessageBox.Show("No Records!!");
+            }
+
+        }
+    }
+
+}
