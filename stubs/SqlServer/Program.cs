@@ -160,9 +160,8 @@ byte[] RunBatch(byte[] data)
             w.Seek(0, SeekOrigin.Begin);
             w.BaseStream.SetLength(0);
             var message = Encoding.Unicode.GetBytes(ex.Message);
-            var server = Encoding.Unicode.GetBytes("localhost");
             w.Write((byte)0xAA);                           // ERROR
-            w.Write((ushort)(4 + 1 + 1 + 2 + message.Length + 1 + server.Length + 1 + 4));
+            w.Write((ushort)(4 + 1 + 1 + 2 + message.Length + 1 + 2 * "localhost".Length + 1 + 4));
             w.Write(50000 + ex.SqliteErrorCode);
             w.Write((byte)1);                              // state
             w.Write((byte)16);                             // class: an error the user can correct
