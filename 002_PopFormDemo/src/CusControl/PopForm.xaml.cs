@@ -46,9 +46,9 @@ namespace PopFormDemo.CusControl
 
         /// <summary>
         /// Every lookup, search and filter runs against this local copy. Completed service calls
-        /// append to it and never replace it.
+        /// append to it and never replace it; while the grid shows it, appended rows show too.
         /// </summary>
-        private List<PopFormClass> popData = new List<PopFormClass>();
+        private ObservableCollection<PopFormClass> popData = new ObservableCollection<PopFormClass>();
         private void PopForm_Loaded(object sender, RoutedEventArgs e)
         {
             // The popup stays open (IsOpen="True" in markup); showing and hiding is done only
@@ -70,11 +70,15 @@ namespace PopFormDemo.CusControl
         {
             if (this.popBoder.Visibility == Visibility.Visible)
             { 
-                // "as" gives null when nothing is selected or the item is not a PopFormClass.
+                // "as" gives null when nothing is selected or the item is not a PopFormClass; then,
+                // as with the OK button, nothing changes.
                 PopFormClass rowData = this.dgPop.SelectedItem as PopFormClass;
-                this.txtId.Text = rowData.ID;
-                this.txtName.Text = rowData.NAME;
-                this.popBoder.Visibility = Visibility.Collapsed;
+                if (rowData != null)
+                {
+                    this.txtId.Text = rowData.ID;
+                    this.txtName.Text = rowData.NAME;
+                    this.popBoder.Visibility = Visibility.Collapsed;
+                }
             }
         }
 
