@@ -15,8 +15,7 @@ namespace PopFormDemo.CusControl
             {
                 // Each web-service record is copied into a new PopFormClass carrying only ID and
                 // NAME. The query is lazy, so the copy runs when the grid reads ItemsSource.
-                IEnumerable<PopFormClass> collection = list.Select<PopDataWs.PopFormClass, PopFormClass>(p => new PopFormClass { ID = p.ID, NAME = p.NAME });
-                dgPop.ItemsSource = collection;
+                dgPop.ItemsSource = list.Select(p => new PopFormClass { ID = p.ID, NAME = p.NAME });
             }
             else
             {
