@@ -1,5 +1,4 @@
 using PopFormDemo.PopDataWs;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;

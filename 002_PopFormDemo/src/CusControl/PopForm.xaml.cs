@@ -5,7 +5,6 @@ using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using PopFormDemo.PopDataWs;
